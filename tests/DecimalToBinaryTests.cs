@@ -19,15 +19,17 @@ namespace IxraBex.Tests
             startInfo.EnvironmentVariables["LANG"] = "C.UTF-8";
             using (var process = Process.Start(startInfo))
             {
-                process.StandardInput.Write("2\n6\n\n1\n13\n\n9\n");
+                process.StandardInput.Write("2\n6\n\n1\n13\n\n9\nx\n2\n\n");
                 process.StandardInput.Close();
                 process.StandardError.ReadToEndAsync();
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
                 Assert.Contains("Binary: 110", output);
                 Assert.Contains("Bináris: 1101", output);
-                // Menu at start, after each Enter, and once more after the invalid choice 9.
-                Assert.Equal(4, Regex.Matches(output, "Please select a language!").Count);
+                // Menu at start, after each Enter, after the invalid choices 9 and x and after the
+                // empty number; the end of the input ends the program.
+                Assert.Equal(6, Regex.Matches(output, "Please select a language!").Count);
+                Assert.Equal(0, process.ExitCode);
             }
         }
     }

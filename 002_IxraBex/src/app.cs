@@ -20,30 +20,34 @@ namespace IxraBex
         public bool StatusViewer = false;
         public void ServerStatus()
         {
-            TcpClient tcpClient = new TcpClient();
-            try
+            using (TcpClient tcpClient = new TcpClient())
             {
-                // Connect blocks until the TCP handshake succeeds or fails, so the flag only means
-                // port 80 accepted a connection, not that a page was served.
-                tcpClient.Connect("s1.portal.example", 80);
-                ServerStatusBool = true;
-            }
-            catch (Exception)
-            {
-                ServerStatusBool = false;
+                try
+                {
+                    // Connect blocks until the TCP handshake succeeds or fails, so the flag only means
+                    // port 80 accepted a connection, not that a page was served.
+                    tcpClient.Connect("s1.portal.example", 80);
+                    ServerStatusBool = true;
+                }
+                catch (Exception)
+                {
+                    ServerStatusBool = false;
+                }
             }
         }
         public void WebStatus()
         {
-            TcpClient tcpClient = new TcpClient();
-            try
+            using (TcpClient tcpClient = new TcpClient())
             {
-                tcpClient.Connect("s1.portal.example", 80);
-                WWWStatusBool = true;
-            }
-            catch (Exception)
-            {
-                WWWStatusBool = false;
+                try
+                {
+                    tcpClient.Connect("s1.portal.example", 80);
+                    WWWStatusBool = true;
+                }
+                catch (Exception)
+                {
+                    WWWStatusBool = false;
+                }
             }
         }
 
@@ -115,35 +119,37 @@ namespace IxraBex
             string xmlUrl = "";
             try
             {
-                var xmlReader = new System.Xml.XmlTextReader("https://repo.portal.example/Win/Desktop-App/app_version.xml");
-                // With no resolver, external DTDs and entities referenced by the downloaded file
-                // are not fetched.
-                xmlReader.XmlResolver = null;
-                xmlReader.MoveToContent();
-                string elementName = "";
-                if ((xmlReader.NodeType == System.Xml.XmlNodeType.Element) && (xmlReader.Name == "dortarel-app"))
+                using (var xmlReader = new System.Xml.XmlTextReader("https://repo.portal.example/Win/Desktop-App/app_version.xml"))
                 {
-                    // The last opened element name is kept, so each text node is credited to it; a
-                    // repeated element overwrites the earlier value.
-                    while (xmlReader.Read())
+                    // With no resolver, external DTDs and entities referenced by the downloaded file
+                    // are not fetched.
+                    xmlReader.XmlResolver = null;
+                    xmlReader.MoveToContent();
+                    string elementName = "";
+                    if ((xmlReader.NodeType == System.Xml.XmlNodeType.Element) && (xmlReader.Name == "dortarel-app"))
                     {
-                        if (xmlReader.NodeType == System.Xml.XmlNodeType.Element)
+                        // The last opened element name is kept, so each text node is credited to it; a
+                        // repeated element overwrites the earlier value.
+                        while (xmlReader.Read())
                         {
-                            elementName = xmlReader.Name;
-                        }
-                        {
-                            if ((xmlReader.NodeType == System.Xml.XmlNodeType.Text) && (xmlReader.HasValue))
+                            if (xmlReader.NodeType == System.Xml.XmlNodeType.Element)
                             {
-                                switch (elementName)
+                                elementName = xmlReader.Name;
+                            }
+                            {
+                                if ((xmlReader.NodeType == System.Xml.XmlNodeType.Text) && (xmlReader.HasValue))
                                 {
-                                    case "version":
-                                        // A malformed version string throws here and lands in the
-                                        // catch, leaving newVersion null.
-                                        newVersion = new System.Version(xmlReader.Value);
-                                        break;
-                                    case "url":
-                                        xmlUrl = xmlReader.Value;
-                                        break;
+                                    switch (elementName)
+                                    {
+                                        case "version":
+                                            // A malformed version string throws here and lands in the
+                                            // catch, leaving newVersion null.
+                                            newVersion = new System.Version(xmlReader.Value);
+                                            break;
+                                        case "url":
+                                            xmlUrl = xmlReader.Value;
+                                            break;
+                                    }
                                 }
                             }
                         }
