@@ -53,8 +53,8 @@ namespace DecimalToBinary
                     while (dec != 0)
                     {
                         maradek = dec / 2;
-                        // Digits are appended least significant first, so 6 gives "0", then "01",
-                        // then "011". The loop below reverses them.
+                        // Digits are appended least significant first, so 6 gives "0", then "01", then
+                        // "011". The loop below reverses them.
                         bin = bin + Math.Abs(dec % 2);
                         dec = maradek;
                     }
