@@ -43,7 +43,7 @@ namespace DecimalToBinary
                     }
                     Console.WriteLine("");
                     Console.WriteLine("");
-                    int maradek = 0;
+                    int quotient = 0;
                     Console.WriteLine("████████████████");
                     Console.WriteLine("(2-es számrendszer) - Decimális: " + dec);
                     // A negative number gets a minus sign before the binary digits of its
@@ -52,11 +52,11 @@ namespace DecimalToBinary
                     string bin = dec == 0 ? "0" : "";
                     while (dec != 0)
                     {
-                        maradek = dec / 2;
+                        quotient = dec / 2;
                         // Digits are appended least significant first, so 6 gives "0", then "01", then
                         // "011". The loop below reverses them.
                         bin = bin + Math.Abs(dec % 2);
-                        dec = maradek;
+                        dec = quotient;
                     }
                     string final = sign;
                     // This reads the digits backwards into the usual order, so 6 ends up as "110".
@@ -92,16 +92,16 @@ namespace DecimalToBinary
                     }
                     Console.WriteLine("");
                     Console.WriteLine("");
-                    int maradek = 0;
+                    int quotient = 0;
                     Console.WriteLine("████████████████");
                     Console.WriteLine("Decimal: " + dec);
                     string sign = dec < 0 ? "-" : "";
                     string bin = dec == 0 ? "0" : "";
                     while (dec != 0)
                     {
-                        maradek = dec / 2;
+                        quotient = dec / 2;
                         bin = bin + Math.Abs(dec % 2);
-                        dec = maradek;
+                        dec = quotient;
                     }
                     string final = sign;
                     for (int i = bin.Length - 1; i >= 0; i--)
