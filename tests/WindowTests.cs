@@ -42,7 +42,7 @@ namespace IxraBex.Tests
         [Fact]
         public void PingWindowShowsReplyAndFailure()
         {
-            new App().MaterialFlatButton3_Click();
+            new App().PingButton_Click();
             PingForm form = Application.OpenForms.OfType<PingForm>().Single();
             try
             {

@@ -32,12 +32,12 @@ namespace IxraBex
             AddStarter(new LinkLabel(), "Android verzió letöltése", app.VisitLink4);
             AddStarter(new LinkLabel(), "TeamSpeak szerver", app.VisitLink5);
             AddStarter(new LinkLabel(), "Szerverek állapota", app.VisitLink6);
-            AddStarter(new Label(), "Ping program indítása", app.label6_Click);
-            AddStarter(new Label(), "Decimális - Bináris konvertáló", app.label10_Click);
-            AddStarter(new Button(), "Konvertáló indítása", app.MaterialFlatButton5_Click);
+            AddStarter(new Label(), "Ping program indítása", app.DortaRelPingLabel_Click);
+            AddStarter(new Label(), "Decimális - Bináris konvertáló", app.DecimalToBinaryLabel_Click);
+            AddStarter(new Button(), "Konvertáló indítása", app.DecimalToBinaryButton_Click);
             Button pingButton = new Button();
             pingButton.Text = "Ping";
-            pingButton.Click += (sender, e) => app.MaterialFlatButton3_Click();
+            pingButton.Click += (sender, e) => app.PingButton_Click();
             panel.Controls.Add(pingButton);
             Load += MainForm_Load;
         }

@@ -77,7 +77,7 @@ namespace IxraBex
         {
             Process.Start("https://status.portal.example");
         }
-        public void label6_Click()
+        public void DortaRelPingLabel_Click()
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             // A relative working directory resolves against the process's current directory, not
@@ -86,7 +86,7 @@ namespace IxraBex
             startInfo.FileName = "DortaRelPing.exe";
             Process.Start(startInfo);
         }
-        public void label10_Click()
+        public void DecimalToBinaryLabel_Click()
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.WorkingDirectory = "apps";
@@ -94,13 +94,13 @@ namespace IxraBex
             Process.Start(startInfo);
         }
 
-        public void MaterialFlatButton3_Click()
+        public void PingButton_Click()
         {
             PingForm pingForm = new PingForm();
             pingForm.Show();
         }
 
-        public void MaterialFlatButton5_Click()
+        public void DecimalToBinaryButton_Click()
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.WorkingDirectory = "apps";
