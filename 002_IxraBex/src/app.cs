@@ -136,20 +136,18 @@ namespace IxraBex
                             {
                                 elementName = xmlReader.Name;
                             }
+                            if ((xmlReader.NodeType == System.Xml.XmlNodeType.Text) && (xmlReader.HasValue))
                             {
-                                if ((xmlReader.NodeType == System.Xml.XmlNodeType.Text) && (xmlReader.HasValue))
+                                switch (elementName)
                                 {
-                                    switch (elementName)
-                                    {
-                                        case "version":
-                                            // A malformed version string throws here and lands in the
-                                            // catch, leaving newVersion null.
-                                            newVersion = new System.Version(xmlReader.Value);
-                                            break;
-                                        case "url":
-                                            xmlUrl = xmlReader.Value;
-                                            break;
-                                    }
+                                    case "version":
+                                        // A malformed version string throws here and lands in the
+                                        // catch, leaving newVersion null.
+                                        newVersion = new System.Version(xmlReader.Value);
+                                        break;
+                                    case "url":
+                                        xmlUrl = xmlReader.Value;
+                                        break;
                                 }
                             }
                         }
