@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
